@@ -78,6 +78,7 @@ static void Show(string name)
         o.GetComponent<Animator>()?.enabled == true ? "Animator" : null,
         o.GetComponent<BoxCollider>()?.enabled == true ? "BoxCollider" : null,
         o.GetComponent<LeftArrowEffect>()?.enabled == true ? "LeftArrowEffect" : null,
+        o.GetComponent<AudioSource>()?.enabled == true ? "AudioSource" : null,
     }.Where(s => s != null);
     Console.WriteLine(FormattableString.Invariant(
         $"{name}: {(o.activeInHierarchy ? "active" : "inactive")}, position {t.position}, scale {t.localScale}, z {t.eulerAngles.z:0.#}, sprite {sprite?.sprite?.name ?? "-"}, alpha {(sprite == null ? "-" : sprite.color.a.ToString("0.00", CultureInfo.InvariantCulture))}, enabled: {string.Join(' ', on)}"));

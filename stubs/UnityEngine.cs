@@ -497,7 +497,7 @@ namespace UnityEngine
 
         static void Kill(Object obj)
         {
-            if (obj.destroyed)
+            if (obj == null)
                 return;
             if (obj is GameObject go)
             {

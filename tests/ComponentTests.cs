@@ -104,16 +104,20 @@ public class ComponentTests
     [Fact]
     public void ImageFadeInOutFadesInOverASecond() => AssertFadesIn<ImageFadeInOut>((f, s) => f.img = s);
 
+    static void AssertBounces(GameObject arrow, float dx, float dy)
+    {
+        Engine.Run(0.5f);
+        Assert.Equal((1 + dx, 1 + dy), (MathF.Round(arrow.transform.position.x, 2), MathF.Round(arrow.transform.position.y, 2)));
+        Engine.Run(0.5f);
+        Assert.Equal((1f, 1f), (MathF.Round(arrow.transform.position.x, 2), MathF.Round(arrow.transform.position.y, 2)));
+    }
+
     [Fact]
     public void DownArrowEffectBouncesDownAndBack()
     {
         var arrow = Make("arrow", 1, 1);
         arrow.AddComponent<DownArrowEffect>();
-        Engine.Run(0.5f);
-        Assert.Equal(0.8f, arrow.transform.position.y, 2);
-        Assert.Equal(1, arrow.transform.position.x, 3);
-        Engine.Run(0.5f);
-        Assert.Equal(1, arrow.transform.position.y, 2);
+        AssertBounces(arrow, 0, -0.2f);
     }
 
     [Fact]
@@ -125,11 +129,7 @@ public class ComponentTests
         Engine.Run(0.5f);
         Assert.Equal(new Vector3(1, 1), arrow.transform.position);
         effect.enabled = true;
-        Engine.Run(0.5f);
-        Assert.Equal(0.8f, arrow.transform.position.x, 2);
-        Assert.Equal(1, arrow.transform.position.y, 3);
-        Engine.Run(0.5f);
-        Assert.Equal(1, arrow.transform.position.x, 2);
+        AssertBounces(arrow, -0.2f, 0);
     }
 
     [Fact]

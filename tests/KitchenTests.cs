@@ -19,6 +19,16 @@ public class KitchenTests
         Engine.Run(1);
     }
 
+    static void MilkshakeIngredients(int count)
+    {
+        Choose(1, 3, 1, 2, 3);
+        for (int i = 1; i <= count; i++)
+        {
+            Drag("ing" + i, PlateX, PlateY);
+            Engine.Run(4);
+        }
+    }
+
     static void AssertNextSlidIn()
     {
         Assert.True(Find("next").GetComponent<LeftArrowEffect>().enabled);
@@ -29,13 +39,7 @@ public class KitchenTests
     [Fact]
     public void Milkshake()
     {
-        Choose(1, 3, 1, 2, 3);
-        Drag("ing1", PlateX, PlateY);
-        Engine.Run(4);
-        Drag("ing2", PlateX, PlateY);
-        Engine.Run(3);
-        Drag("ing3", PlateX, PlateY);
-        Engine.Run(4);
+        MilkshakeIngredients(3);
         Tap("Blender");
         Engine.Run(3);
         Drag("emptyglass", 2.5f, 1.5f);
@@ -141,11 +145,7 @@ public class KitchenTests
     [Fact]
     public void BlenderTappedBeforeTheThirdIngredientDoesNothing()
     {
-        Choose(1, 3, 1, 2, 3);
-        Drag("ing1", PlateX, PlateY);
-        Engine.Run(4);
-        Drag("ing2", PlateX, PlateY);
-        Engine.Run(3);
+        MilkshakeIngredients(2);
         Tap("Blender");
         Engine.Run(3);
         Assert.Null(Find("emptyglass").GetComponent<s2_drag>());
