@@ -169,7 +169,7 @@ namespace DG.Tweening
             });
 
         // Stops the target's tweens without their OnComplete.
-        public static int DOKill(this Component target, bool complete = false) =>
+        public static int DOKill(this Component target) =>
             Each(target, t => { t.killed = true; TweenRunner.Tweens.Remove(t); });
 
         public static int DOPause(this Component target) => Each(target, t => t.paused = true);

@@ -157,7 +157,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public override string ToString() => FormattableString.Invariant($"({x:0.00}, {y:0.00})");
     }
 
     public struct Vector3
