@@ -29,13 +29,6 @@ public class KitchenTests
         }
     }
 
-    static void AssertNextSlidIn()
-    {
-        Assert.True(Find("next").GetComponent<LeftArrowEffect>().enabled);
-        Tap("next");
-        Assert.Equal(1, Engine.LoadedScene);
-    }
-
     [Fact]
     public void Milkshake()
     {
@@ -45,7 +38,7 @@ public class KitchenTests
         Drag("emptyglass", 2.5f, 1.5f);
         Engine.Run(3);
         Assert.Equal(1, Alpha("filledglass"));
-        AssertNextSlidIn();
+        AssertNextLoads(1);
     }
 
     [Fact]
@@ -63,7 +56,7 @@ public class KitchenTests
         Engine.Run(3);
         Assert.Equal("c2", Sprite("cream"));
         Assert.Equal("t3", Sprite("sprinkle"));
-        AssertNextSlidIn();
+        AssertNextLoads(1);
     }
 
     [Fact]
@@ -79,7 +72,7 @@ public class KitchenTests
         }
         Assert.Equal(1, Alpha("parfrait"));
         Assert.Same(Find("glassa").transform, Find("cream").transform.parent);
-        AssertNextSlidIn();
+        AssertNextLoads(1);
     }
 
     static void CakeToTheOven()
@@ -113,7 +106,7 @@ public class KitchenTests
         Assert.False(Find("ovendoorclose").GetComponent<BoxCollider>().enabled);
         Drag("traya", 0.65f, -0.78f);
         Engine.Run(2);
-        AssertNextSlidIn();
+        AssertNextLoads(1);
     }
 
     [Fact]

@@ -24,4 +24,12 @@ static class Play
     public static string Sprite(string name) => Find(name).GetComponent<SpriteRenderer>().sprite?.name;
 
     public static bool Enabled(string name) => Find(name).GetComponent<tk2dButton>().enabled;
+
+    // The next arrow has slid in and bounces; tapping it loads the scene.
+    public static void AssertNextLoads(int scene)
+    {
+        Assert.True(Find("next").GetComponent<LeftArrowEffect>().enabled);
+        Tap("next");
+        Assert.Equal(scene, Engine.LoadedScene);
+    }
 }

@@ -37,9 +37,7 @@ public class SceneTests
         Load(3);
         Engine.Run(7);
         Assert.Equal(1, Find("popup2").transform.localScale.x, 3);
-        Assert.True(Find("next").GetComponent<LeftArrowEffect>().enabled);
-        Tap("next");
-        Assert.Equal(4, Engine.LoadedScene);
+        AssertNextLoads(4);
     }
 
     [Fact]
@@ -47,9 +45,7 @@ public class SceneTests
     {
         DressUp();
         Assert.True(Find("AdImage").activeSelf);
-        Assert.True(Find("next").GetComponent<LeftArrowEffect>().enabled);
-        Tap("next");
-        Assert.Equal(5, Engine.LoadedScene);
+        AssertNextLoads(5);
     }
 
     [Fact]
