@@ -23,6 +23,7 @@ public class s1_Mood : MonoBehaviour
 	bool mainWheelCheck;
 	float wheelUp = 0.8f;
 	int random;
+	Coroutine heartEffect;
 	public bool isOk;
 	public GameObject Obj;
 	bool mainMenu;
@@ -121,7 +122,12 @@ public class s1_Mood : MonoBehaviour
 		// Upper bound is exclusive, so the value is 1 to 11.
 		random = Random.Range(1, 12);
 
-		StartCoroutine(play_effect());
+		// Each spin restarts the heart effect, so only one chain of it runs.
+		if (heartEffect != null)
+		{
+			StopCoroutine(heartEffect);
+		}
+		heartEffect = StartCoroutine(play_effect());
 
 		// The wheel phase is timed: stopWheel re-enables the On button, so a second tap cannot
 		// start another spin while this one runs.
@@ -172,7 +178,7 @@ public class s1_Mood : MonoBehaviour
 		yield return new WaitForSeconds(1.2f);
 		// Restarts itself after about 5.7 seconds and has no exit, so the heart animations keep
 		// cycling for as long as this object lives, even after the wheel stops.
-		StartCoroutine(play_effect());
+		heartEffect = StartCoroutine(play_effect());
 	}
 
 	IEnumerator creativefill_1()

@@ -64,7 +64,6 @@ public class s4_Dressup : MonoBehaviour
             Debug.Log("1");
           
             GameObject.Find("changebtn2").GetComponent<BoxCollider>().enabled = true;
-            GameObject.Find("changebtn2").GetComponent<tk2dButton>().enabled = true;
             GameObject.Find("changebtn2").GetComponent<Animator>().enabled = true;
             GameObject.Find("changebtn2").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1f);
             // The three earlier panels are parked at the off-screen start x of -3.64 so that
@@ -90,7 +89,7 @@ public class s4_Dressup : MonoBehaviour
         }
         else
         {
-            GameObject.Find("changebtn2").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("changebtn2").GetComponent<BoxCollider>().enabled = true;
             if (F1Counter == 1)
             {
                 set1.SetActive(true);
@@ -219,7 +218,6 @@ public class s4_Dressup : MonoBehaviour
         else
         {
             
-            GameObject.Find("changebtn2").GetComponent<tk2dButton>().enabled = true;
             GameObject.Find("changebtn2").GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
             print("d");
 
@@ -475,14 +473,14 @@ public class s4_Dressup : MonoBehaviour
     }
 
     /// <summary>
-    /// Choosing a top also shows the pant layer; it does not change dressAndPant, so after a dress
-    /// that flag stays true until pants are picked again.
+    /// Choosing a top also shows the pant layer, so like tapPant it clears dressAndPant.
     /// </summary>
     void tapTop(int num)
     {
        
         check6 = true;
         GameManager.Instance.topButton = num;
+        GameManager.Instance.dressAndPant = false;
         // Plays particle systems hit1 to hit4; the loop bound of 5 must follow the number of hit
         // objects in the scene.
         for (int i = 1; i < 5; i++)

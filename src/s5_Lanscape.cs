@@ -115,14 +115,12 @@ public class s5_Lanscape : MonoBehaviour
         bgCheck += 1;
         GameManager.Instance.landscapeBg = bgCheck;
         // The button is off while bg2 turns, so repeat taps cannot start overlapping tweens. rePos
-        // turns it back on.
+        // and rePos2 turn it back on.
         GameObject.Find("Button").GetComponent<tk2dButton>().enabled = false;
-        // Past the fifth background the cycle wraps to 1. In this branch the button is re-enabled
-        // at once.
+        // Past the fifth background the cycle wraps to 1.
         if (bgCheck > 5)
         {
             bgCheck = 1;
-            GameObject.Find("Button").GetComponent<tk2dButton>().enabled = true;
             GameObject.Find("bg2").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("6 Landscapes/Landscape " + bgCheck);
             // bg2 turns down over bg with the new landscape. When it finishes, bg takes the same
             // sprite and bg2 snaps back to 90° so it is ready for the next tap.
@@ -173,6 +171,7 @@ public class s5_Lanscape : MonoBehaviour
     }
     void rePos2()
     {
+        GameObject.Find("Button").GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("bg2").transform.localRotation = Quaternion.Euler(0, 0, 90);
         GameObject.Find("bg").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("6 Landscapes/Landscape " + 1);
     }

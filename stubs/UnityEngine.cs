@@ -95,6 +95,8 @@ namespace UnityEngine
             return coroutine;
         }
 
+        public void StopCoroutine(Coroutine routine) => Engine.coroutines.Remove(routine);
+
         public void Invoke(string methodName, float time) =>
             Engine.invokes.Add((this, methodName, Engine.now + time));
 

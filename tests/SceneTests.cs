@@ -45,6 +45,9 @@ public class SceneTests
     {
         DressUp();
         Assert.True(Find("AdImage").activeSelf);
+        Panels("changebtn", 3);
+        Tap("Top1");
+        Assert.False(GameManager.Instance.dressAndPant);
         AssertNextLoads(5);
     }
 
@@ -78,6 +81,9 @@ public class SceneTests
         Assert.NotNull(Find("Bag1"));
         Assert.Equal((0.4f, false), (Alpha("changebtn2"), Enabled("changebtn2")));
         Assert.True(Enabled("changebtn"));
+        Panels("changebtn", 1);
+        Panels("changebtn2", 1);
+        Assert.NotNull(Find("Bag1"));
     }
 
     [Fact]
