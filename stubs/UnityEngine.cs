@@ -380,7 +380,7 @@ namespace UnityEngine
             foreach (var c in coroutines.ToList())
                 if (c.owner.destroyed)
                     coroutines.Remove(c);
-                else if (frame >= c.frame && now >= c.at - 1e-6)
+                else if (coroutines.Contains(c) && frame >= c.frame && now >= c.at - 1e-6)
                     Resume(c);
             foreach (var i in invokes.ToList())
                 if (i.owner.destroyed || now >= i.at - 1e-6)
