@@ -30,8 +30,7 @@ public class Drag : MonoBehaviour
 
     void OnMouseDrag()
     {
-        Vector3 rd = Input.mousePosition;
-        Vector3 curScreenPoint = new Vector3(rd.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         // z is pinned to 0 so the dragged object stays on the game plane.
         gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);

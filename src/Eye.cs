@@ -22,7 +22,6 @@ public class Eye : MonoBehaviour
         Vector3 pos = (mousePosition - gameObject.transform.localPosition) * 1f;
         // Caps the lens movement at 0.1 units from its rest place, so it never leaves the eye.
         pos = Vector3.ClampMagnitude(pos, .1f);
-        Vector3 newPos = lensOriginalPlace + pos;
         gameObject.transform.localPosition = lensOriginalPlace + pos;
 
         
