@@ -16,10 +16,10 @@ public class ImageFadeOut : MonoBehaviour
         StartCoroutine(FadeImage(true));
     }
 
-    IEnumerator FadeImage(bool fadeAway)
+    IEnumerator FadeImage(bool fadeIn)
     {
         // fade from transparent to opaque
-        if (fadeAway)
+        if (fadeIn)
         {
           
 
