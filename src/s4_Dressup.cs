@@ -142,7 +142,7 @@ public class s4_Dressup : MonoBehaviour
                 {
                     GameObject.Find("Dress" + i).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                     GameObject.Find("Dress" + i).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 0.7f);
-                    GameObject.Find("Dress" + i).GetComponent<BoxCollider>().enabled = false; ;
+                    GameObject.Find("Dress" + i).GetComponent<BoxCollider>().enabled = false;
                 }
                
             }
@@ -251,7 +251,7 @@ public class s4_Dressup : MonoBehaviour
                 // Rod1 is reset to its dress-page position when coming back from pants.
                 GameObject.Find("Rod1").transform.localPosition = new Vector3(-0.04f, 0.85f, 2);
                 
-                set3.transform.DOLocalMove(new Vector3(-7f, 0, 1), 0.7f).SetDelay(0.2f).SetEase(Ease.OutElastic).OnComplete(delegate () { rePos2(); }); ;
+                set3.transform.DOLocalMove(new Vector3(-7f, 0, 1), 0.7f).SetDelay(0.2f).SetEase(Ease.OutElastic).OnComplete(delegate () { rePos2(); });
 
                 for (int i = 4; i < 7; i++)
                 {
@@ -276,7 +276,7 @@ public class s4_Dressup : MonoBehaviour
                 {
                     GameObject.Find("Dress" + i).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
                     GameObject.Find("Dress" + i).GetComponent<SpriteRenderer>().DOColor(new Color(1, 1, 1, 1), 0.7f);
-                    GameObject.Find("Dress" + i).GetComponent<BoxCollider>().enabled = true; ;
+                    GameObject.Find("Dress" + i).GetComponent<BoxCollider>().enabled = true;
                 }
            
             }
