@@ -8,7 +8,7 @@ using tk2dRuntime.TileMap;
 
 /// <summary>
 /// Drives the whole kitchen scene. GameManager.Instance.foodSelectionCount picks the flow: 1
-/// milkshake, 2 cake, 3 parfait, 4 donut. Each step starts the next one from a tween or Invoke
+/// milkshake, 2 donut, 3 parfait, 4 cake. Each step starts the next one from a tween or Invoke
 /// callback, so the order of calls below is the order the player sees.
 /// </summary>
 public class s2_Kitchen : MonoBehaviour {
@@ -193,7 +193,7 @@ public class s2_Kitchen : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Which doors unlock depends on the treat: milkshake opens doors 1-3, cake opens 1-2, donut
+	/// Which doors unlock depends on the treat: milkshake opens doors 1-3, donut opens 1-2, cake
 	/// opens 1, 2 and 4. The parfait first shows its ingredient popup, and showDoors unlocks all
 	/// four afterwards. Update waits for the same door sets.
 	/// </summary>
@@ -1090,7 +1090,7 @@ public class s2_Kitchen : MonoBehaviour {
 		}
 
 		if (GameManager.Instance.foodSelectionCount == 4) {
-			// Donut needs doors 1, 2 and 4. Door 3 is never unlocked in that flow.
+			// Cake needs doors 1, 2 and 4. Door 3 is never unlocked in that flow.
 			if (check1 && check2 && check4 && !checkALL) {
 				GameObject.Find ("tray").AddComponent<s2_drag> ();
 				GameObject.Find ("tray").transform.DOScale (new Vector3 (1.1f, 1.1f, 1), 1f).SetLoops (-1).SetEase (Ease.InOutSine);
