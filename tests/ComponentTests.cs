@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: the components a scene attaches, on objects built as a scene would.</summary>
+/// <summary>The components a scene attaches, on objects built as a scene would.</summary>
 public class ComponentTests
 {
     static GameObject Make(string name, float x = 0, float y = 0)

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 5-8, the four recipes, through the player's scene 2.</summary>
+/// <summary>The four recipes, through the player's scene 2.</summary>
 public class KitchenTests
 {
     // Drop points inside s2_drag's rectangles: the work plate and the counter.

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 1-4, through the player's scene 1.</summary>
+/// <summary>The start and the mood menu, through the player's scene 1.</summary>
 public class MoodTests
 {
     public MoodTests()

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 9-12: conversation, dress-up, landscape and drawing menu, through the player's scenes.</summary>
+/// <summary>The conversation, dress-up, landscape and drawing menu, through the player's scenes.</summary>
 public class SceneTests
 {
     static void Panels(string arrow, int taps)
